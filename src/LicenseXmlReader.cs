@@ -33,8 +33,7 @@ namespace AMLicenseHelpers
 
         private static string[] ParseDomains(string domains)
         {
-            // An empty Domains element yields one empty string, not an empty array.
-            return domains.Split(';');
+            return domains.Split(';', StringSplitOptions.RemoveEmptyEntries);
         }
     }
 }

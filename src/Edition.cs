@@ -1,0 +1,8 @@
+namespace AutomationMachine.Data.Licensing
+{
+    public enum Edition
+    {
+        Standard,
+        Enterprise
+    }
+}
