@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Xml.Linq;
 using AutomationMachine.Data.Licensing;
 
@@ -18,7 +17,7 @@ namespace AMLicenseHelpers
                     new XElement("CreationDate", licenseInfo.CreationDate.ToString()),
                     new XElement("ExpirationDate", licenseInfo.ExpirationDate.ToString()),
                     new XElement("Edition", licenseInfo.Edition),
-                    new XElement("Domains", string.Join(";", licenseInfo.LicensedDomains.Select(p => p.ToString()).ToArray())),
+                    new XElement("Domains", string.Join(";", licenseInfo.LicensedDomains)),
                     new XElement("MaxComputers", licenseInfo.MaxComputers),
                     new XElement("MaxUserCount", licenseInfo.MaxUserCount),
                     new XElement("ExpressLicense", licenseInfo.IsExpressLicense)
