@@ -4,7 +4,7 @@ using AutomationMachine.Data.Licensing;
 namespace AMLicenseHelpers
 {
     /// <summary>
-    ///     1-Create a XML Document with all license data.
+    ///     Creates an XML document with all license data.
     /// </summary>
     public static class LicenseXmlGenerator
     {
